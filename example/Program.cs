@@ -18,7 +18,7 @@ foreach (var command in args)
 public static class Game
 {
     public static readonly Settlement Settlement = new Settlement { GetPosition2D = new Vec2(10, 20) };
-    public static readonly Hero MainHero = Hero.MainHero = new Hero { PartyBelongedTo = new MobileParty { IsActive = true, LastVisitedSettlement = Settlement } };
+    public static readonly Hero MainHero = Hero.MainHero = new Hero { PartyBelongedTo = new MobileParty { LastVisitedSettlement = Settlement } };
 
     static Game()
     {
@@ -30,5 +30,5 @@ public static class Game
     }
 
     public static void Click(string commandName, MobileParty party) =>
-        new ClanPartiesVM { CurrentSelectedParty = new ClanPartyItemVM { Party = new PartyBase { MobileParty = party } } }.ExecuteCommand(commandName, null);
+        new ClanPartiesVM { CurrentSelectedParty = new ClanPartyItemVM { Party = new PartyBase { MobileParty = party } } }.ExecuteCommand(commandName);
 }

@@ -1,9 +1,7 @@
 // Stand-in for the game's assemblies (Mount & Blade II: Bannerlord), only what SimpleCommander calls.
-// A move order records its kind and target; no map, pathfinding or game loop.
-using System.Runtime.CompilerServices;
 using TaleWorlds.Library;
 
-[assembly: InternalsVisibleTo("Example")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Example")]
 
 namespace TaleWorlds.Library
 {
@@ -16,8 +14,7 @@ namespace TaleWorlds.Library
 
     public class ViewModel
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ExecuteCommand(string commandName, object[] parameters) { }
+        public void ExecuteCommand(string commandName) { }
     }
 }
 

@@ -22,7 +22,7 @@ public class CommandTests
     [Fact]
     public void UFreedomSendsThePartyToTheSettlementAndUnlocksItsAi()
     {
-        var party = new MobileParty { IsActive = true };
+        var party = new MobileParty();
         party.Ai.DoNotMakeNewDecisions = true;
         Game.Click("UFreedom", party);
         Assert.Equal("GoToSettlement", party.DefaultBehavior);
@@ -34,10 +34,14 @@ public class CommandTests
     [InlineData("FollowMainHero", "EscortParty")]
     [InlineData("StayAtSetments", "GoToSettlement")]
     [InlineData("PatrolSetment", "GoToSettlement")]
-    public void InactivePartyGetsOnlyTheOrder(string command, string order)
+    public void InactivePartyOrNoVisitedSettlementGetsOnlyTheOrder(string command, string order)
     {
         var party = new MobileParty();
         Game.Click(command, party);
+        party.IsActive = true;
+        Hero.MainHero = new Hero { PartyBelongedTo = new MobileParty() };
+        Game.Click(command, party);
+        Hero.MainHero = Game.MainHero;
         Assert.Equal(order, party.DefaultBehavior);
         Assert.Equal(default, party.Position2D);
         Assert.False(party.Ai.DoNotMakeNewDecisions);

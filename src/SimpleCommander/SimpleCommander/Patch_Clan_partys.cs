@@ -15,7 +15,7 @@ namespace SimpleCommander
             if (commandName == "FollowMainHero" && partiesVM.CurrentSelectedParty.Party.MobileParty != Hero.MainHero.PartyBelongedTo)
             {
                 partiesVM.CurrentSelectedParty.Party.MobileParty.SetMoveEscortParty(Hero.MainHero.PartyBelongedTo);
-                if (partiesVM.CurrentSelectedParty.Party.MobileParty.IsActive)
+                if (partiesVM.CurrentSelectedParty.Party.MobileParty.IsActive && Hero.MainHero.PartyBelongedTo.LastVisitedSettlement != null)
                 {
                     Vec2 settlementPosition = Hero.MainHero.PartyBelongedTo.LastVisitedSettlement.GetPosition2D;
                     Vec2 offset = new Vec2(3.5f, 4.5f);
@@ -27,7 +27,7 @@ namespace SimpleCommander
             if (commandName == "StayAtSetments" && partiesVM.CurrentSelectedParty.Party.MobileParty != Hero.MainHero.PartyBelongedTo)
             {
                 partiesVM.CurrentSelectedParty.Party.MobileParty.SetMoveGoToSettlement(Hero.MainHero.PartyBelongedTo.LastVisitedSettlement);
-                if (partiesVM.CurrentSelectedParty.Party.MobileParty.IsActive)
+                if (partiesVM.CurrentSelectedParty.Party.MobileParty.IsActive && Hero.MainHero.PartyBelongedTo.LastVisitedSettlement != null)
                 {
                     Vec2 settlementPosition = Hero.MainHero.PartyBelongedTo.LastVisitedSettlement.GetPosition2D;
                     Vec2 offset = new Vec2(1.7f, 5.5f);
@@ -40,7 +40,7 @@ namespace SimpleCommander
             if (commandName == "PatrolSetment" && partiesVM.CurrentSelectedParty.Party.MobileParty != Hero.MainHero.PartyBelongedTo)
             {
                 partiesVM.CurrentSelectedParty.Party.MobileParty.SetMoveGoToSettlement(Hero.MainHero.PartyBelongedTo.LastVisitedSettlement);
-                if (partiesVM.CurrentSelectedParty.Party.MobileParty.IsActive)
+                if (partiesVM.CurrentSelectedParty.Party.MobileParty.IsActive && Hero.MainHero.PartyBelongedTo.LastVisitedSettlement != null)
                 {
                     Vec2 settlementPosition = Hero.MainHero.PartyBelongedTo.LastVisitedSettlement.GetPosition2D;
                     Vec2 offset = new Vec2(1.7f, 5.5f);
